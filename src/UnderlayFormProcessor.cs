@@ -36,6 +36,7 @@ namespace ODMAManagedArx
         #endregion Private Constants
 
         private int publishresult = -1;
+        private bool publishDisabled = false;
 
         public UnderlayFormProcessor()
         {
@@ -66,14 +67,14 @@ namespace ODMAManagedArx
         #region Public Functions
        
         /// <summary>
-        /// Matches the dialog by its control Name, so a handle with no managed control behind it is
-        /// not covered here.
+        /// Matches the dialog by its control Name; a handle with no managed control behind it is
+        /// not recognized.
         /// </summary>
         public bool IsFormRecognized(IntPtr iHWND)
         {
             Control dialogForm = Control.FromHandle(iHWND);
 
-            if (strUnderlayDialogName != dialogForm.Name)
+            if (dialogForm == null || strUnderlayDialogName != dialogForm.Name)
                 return false;
             else
                 return true;
@@ -82,11 +83,13 @@ namespace ODMAManagedArx
 
         /// <summary>
         /// Disables only the first matching browse button and path-type combo box found by control
-        /// name; if the names are absent nothing changes.
+        /// name; if the names, or a managed control behind the handle, are absent nothing changes.
         /// </summary>
         public void ProcessForm(IntPtr iHWND)
         {
             Control dialogForm = Control.FromHandle(iHWND);
+            if (dialogForm == null)
+                return;
             // To check if DMS's Browse Button exists and if it exists then disable it
             foreach (Control panel in dialogForm.Controls)
             {
@@ -173,9 +176,11 @@ namespace ODMAManagedArx
             {
                 if (hideableDialogSetting.ContainsKey(settingKey)) // if already contains, resetting to Not save
                 {
-                    // The prior Result is saved only when the setting already exists, so the
-                    // restore path can put the user's own choice back instead of deleting it.
-                    publishresult = hideableDialogSetting[settingKey].Result;
+                    // The prior Result is saved only when the setting already exists and this class
+                    // has not yet disabled it, so the restore path can put the user's own choice
+                    // back instead of deleting it, or writing back its own value.
+                    if (!publishDisabled)
+                        publishresult = hideableDialogSetting[settingKey].Result;
                     hideableDialogSetting[settingKey].Result = publishDoNotSaveResult;
                 }
                 else
@@ -188,9 +193,11 @@ namespace ODMAManagedArx
                     SaveSheetList.Id = settingKey; // Key
                     hideableDialogSetting.Add(settingKey, SaveSheetList);
                 }
+                publishDisabled = true;
             }
             else
             {
+                publishDisabled = false;
                 // Restoring relies on publishresult from the last disable call; calling this twice
                 // with false, or without a prior disable, acts on whatever value that call left.
                 if (hideableDialogSetting.ContainsKey(settingKey)) // If present, then check previous flag, if -1, then remove else reset it to old value

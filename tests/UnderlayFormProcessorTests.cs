@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using Autodesk.AutoCAD.ApplicationServices;
@@ -21,12 +22,23 @@ namespace ODMAManagedArx.Tests
 
         private readonly UnderlayFormProcessor processor = UnderlayFormProcessor.Instance;
 
+        // The X display's root window: a native window with no managed control behind it.
+        [DllImport("libX11")]
+        private static extern IntPtr XOpenDisplay(IntPtr displayName);
+
+        [DllImport("libX11")]
+        private static extern IntPtr XDefaultRootWindow(IntPtr display);
+
         [Fact]
         public void AttachUnderlayDialog_IsRecognizedAndItsBrowseControlsDisabled()
         {
             using (AttachUnderlayDialog dialog = new AttachUnderlayDialog())
             using (Form other = new Form { Name = "OtherDialog" })
             {
+                IntPtr desktop = XDefaultRootWindow(XOpenDisplay(IntPtr.Zero));
+                Assert.False(processor.IsFormRecognized(desktop));
+                processor.ProcessForm(desktop);
+
                 Assert.False(processor.IsFormRecognized(other.Handle));
                 Assert.True(processor.IsFormRecognized(dialog.Handle));
 
