@@ -139,7 +139,6 @@ namespace ODMAManagedArx
         public string GetRecentDocPath(int iIndex)
         {
             int iCount = 0;
-            String strPath;
 
             ReadOnlyCollection<Autodesk.AutoCAD.ApplicationServices.RecentDocument> recDocCollection = Autodesk.AutoCAD.ApplicationServices.Core.Application.RecentDocuments;
 
@@ -147,8 +146,7 @@ namespace ODMAManagedArx
             {
                 if (iCount == iIndex)
                 {
-                    strPath = recDoc.Path;
-                    return strPath;
+                    return recDoc.Path;
                 }
                 iCount++;
             }
