@@ -232,7 +232,7 @@ namespace ODMAManagedArx
         {
             Database = db;
             // The database object handle serves as the descriptor's ID.
-            ID = (Database as Interop.ACSMCOMPONENTS20Lib.IAcSmDatabase).GetObjectId().GetHandle();
+            ID = Database.GetObjectId().GetHandle();
             usedDocumentIDs = new ArrayList();
         }
 
